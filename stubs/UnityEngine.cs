@@ -25,10 +25,11 @@ public enum Space
 public class Transform
 {
 	public Transform parent;
-	List<Transform> children = new();
 	public Quaternion rotation = Quaternion.Identity;
 	V place;
 
+	// Found in the scene, so destroyed ones are gone.
+	List<Transform> children => GameObject.scene.Select(o => o.transform).Where(t => t.parent == this).ToList();
 	public int childCount => children.Count;
 
 	// A parent's moves and turns carry its children.
@@ -52,11 +53,7 @@ public class Transform
 		children.ForEach(child => child.RotateAround(point, axis, degrees));
 	}
 
-	public void SetParent(Transform parent)
-	{
-		this.parent?.children.Remove(this);
-		(this.parent = parent)?.children.Add(this);
-	}
+	public void SetParent(Transform parent) => this.parent = parent;
 }
 
 public class GameObject
@@ -101,11 +98,7 @@ public class Component
 		return copy;
 	}
 
-	public static void Destroy(GameObject target)
-	{
-		GameObject.scene.Remove(target);
-		target.transform.SetParent(null);
-	}
+	public static void Destroy(GameObject target) => GameObject.scene.Remove(target);
 }
 
 public class Behaviour : Component
