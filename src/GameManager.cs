@@ -19,8 +19,8 @@ public class GameManager : MonoBehaviour
     }
     void Update()
     {
-        // GetKey is true on every frame the key is held, so pausing repeats while Escape is down.
-        if (Input.GetKey("escape")){ PauseGame(true); }
+        // Escape pauses only while no menu shows.
+        if (Input.GetKey("escape") && !canvas.enabled){ PauseGame(true); }
     }
 
     public void ReloadScene(){ SceneManager.LoadScene(SceneManager.GetActiveScene().name);}

@@ -27,11 +27,11 @@ public class Spawner : MonoBehaviour
             Debug.Log("no obstacles in spawner");
             yield break;
         }
-        // The flag is checked only before each wait. Once it reads false, the coroutine ends, and
-        // setting it true later does not restart spawning.
-        while (spawning)
+        // The flag is read after each wait, so it can pause and resume spawning.
+        while (true)
         {
 			yield return new WaitForSeconds(spawnInterval);
+			if (!spawning) { continue; }
 			
 			// Random.Range with int arguments excludes the max, so any prefab index can be picked.
 			currentObstacle = Instantiate(obstacles[Random.Range(0,obstacles.Length)], this.transform.position, this.transform.rotation);

@@ -3,7 +3,7 @@ using Xunit;
 
 public class Tests
 {
-	Game game = new Game();
+	Game game = new();
 
 	bool Turning() => game.level.GetComponent<RotateAround>().enabled;
 	Spawner Spawner() => game.level.GetComponentInChildren<Spawner>();
@@ -29,7 +29,7 @@ public class Tests
 	{
 		Assert.EndsWith("obstacles 0", game.Play("wait 50"));
 		Assert.EndsWith("obstacles 1", game.Play("wait 1"));
-		game = new Game();
+		game = new();
 		Spawner().obstacles = new GameObject[0];
 		Assert.EndsWith("obstacles 0", game.Play("wait 60"));
 	}
@@ -39,6 +39,7 @@ public class Tests
 	{
 		Assert.Contains("False, canvas True, pause menu False, game over menu True", game.Play("wait 100"));
 		Assert.False(Turning() || Spawner().spawning);
+		Assert.Contains("pause menu False", game.Play("escape"));
 	}
 
 	[Fact]
@@ -52,9 +53,9 @@ public class Tests
 	[Fact]
 	public void EscapePausesAndResumeGoesOn()
 	{
-		Assert.Contains("False, canvas True, pause menu True, game over menu False", game.Play("escape"));
+		Assert.Contains("False, canvas True, pause menu True, game over menu False, obstacles 0", game.Play("escape 60"));
 		Assert.False(Turning() || Spawner().spawning);
-		Assert.Contains("moving True, canvas False", game.Play("resume"));
+		Assert.Matches("moving True, canvas False.*obstacles 1", game.Play("resume 50"));
 		Assert.True(Turning() && Spawner().spawning);
 	}
 
